@@ -11,7 +11,7 @@ cd "$d"; p=0; f=0
 ok() { if eval "$2"; then p=$((p+1)); else f=$((f+1)); echo "FAIL: $1"; fi; }
 ok "job: two extensions moved into created folders" '[ -f Pictures/a.jpg -a -f Archives/e.zip ] && grep -qx a.jpg <<< "$out"'
 ok "runs past an empty line" '[ $rc = 0 ]'
-ok "# line skipped" '[ -f f.bin -a ! -e Skipped ]'
+ok "# line skipped" "[ -f f.bin -a ! -e '# Skipped' ]"
 ok "extension matched whatever its case" '[ -f Pictures/B.PNG ]'
 ok "first matching rule wins" '[ -f Docs/d.txt -a ! -e Notes/d.txt ]'
 ok "name taken in folder: next rule" '[ -f Notes/c.txt ]'
