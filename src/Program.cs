@@ -26,7 +26,7 @@ namespace SortMyFolder
                             string folderName = s[0];
                             // Every '/'-separated piece after the first is an extension, compared
                             // with the lowercased extension including its dot, such as ".jpg".
-                            if (config[j].Split('/').Skip(1).ToArray().Contains(file.Extension.ToLower()) && !File.Exists(Path.Combine(folderName, file.Name))) {
+                            if (config[j].Split('/').Skip(1).Contains(file.Extension.ToLower()) && !File.Exists(Path.Combine(folderName, file.Name))) {
                                 if (!Directory.Exists(folderName)) {
                                     Directory.CreateDirectory(folderName);
                                 }
